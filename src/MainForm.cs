@@ -780,7 +780,7 @@ namespace rFactorParcer
 				}
 
 				//Приведем формат времени круга в таблице к 00,000
-				for(int i=0; i < table_temp.Rows.Count;i++)
+				for(int i=table_temp.Rows.Count-1; i >= 0;i--)
 				{
 					table_temp.Rows[i][4] = this.ConvertToRaceTime(table_temp.Rows[i].ItemArray[4].ToString());
 					//Удалим пилотов, которые не показали времени
@@ -918,22 +918,22 @@ namespace rFactorParcer
 			{
 				if (Math.Round(dTime - (System.Convert.ToInt32(dTime/60) - 1) * 60 ,3) < 10)
 				{
-					buf =  System.Math.Truncate(dTime/3600) + ":" + (System.Convert.ToInt32(dTime/60) - 1) + "`0" + Math.Round(dTime - (System.Convert.ToInt32(dTime/60) - 1) * 60 ,3);
+					buf =  System.Math.Truncate(dTime/3600) + ":" + ((System.Convert.ToInt32(dTime/60) - 1) % 60).ToString("00") + "`0" + Math.Round(dTime - (System.Convert.ToInt32(dTime/60) - 1) * 60 ,3);
 				}
 				else
 				{
-					buf =  System.Math.Truncate(dTime/3600) + ":" + (System.Convert.ToInt32(dTime/60) - 1) + "`" + Math.Round(dTime - (System.Convert.ToInt32(dTime/60) - 1) * 60 ,3);
+					buf =  System.Math.Truncate(dTime/3600) + ":" + ((System.Convert.ToInt32(dTime/60) - 1) % 60).ToString("00") + "`" + Math.Round(dTime - (System.Convert.ToInt32(dTime/60) - 1) * 60 ,3);
 				}
 			}
 			else
 			{
 				if (Math.Round(dTime - ( System.Convert.ToInt32(dTime/60) )*60 ,3 ) < 10)
 				{
-					buf = System.Math.Truncate(dTime/3600) + ":" + System.Convert.ToInt32(dTime/60) + "`0" + Math.Round(dTime - ( System.Convert.ToInt32(dTime/60) )*60 ,3);
+					buf = System.Math.Truncate(dTime/3600) + ":" + (System.Convert.ToInt32(dTime/60) % 60).ToString("00") + "`0" + Math.Round(dTime - ( System.Convert.ToInt32(dTime/60) )*60 ,3);
 				}
 				else
 				{
-					buf = System.Math.Truncate(dTime/3600) + ":" + System.Convert.ToInt32(dTime/60) + "`" + Math.Round(dTime - ( System.Convert.ToInt32(dTime/60) )*60 ,3);
+					buf = System.Math.Truncate(dTime/3600) + ":" + (System.Convert.ToInt32(dTime/60) % 60).ToString("00") + "`" + Math.Round(dTime - ( System.Convert.ToInt32(dTime/60) )*60 ,3);
 				}
 			}
 			return buf;

@@ -67,6 +67,7 @@ namespace rFactorParcer
             // 
             // dgvPilot
             // 
+            this.dgvPilot.AllowUserToAddRows = false;
             this.dgvPilot.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dgvPilot.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dgvPilot.Location = new System.Drawing.Point(3, 3);
@@ -118,6 +119,7 @@ namespace rFactorParcer
             // 
             // dgvTeam
             // 
+            this.dgvTeam.AllowUserToAddRows = false;
             this.dgvTeam.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dgvTeam.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dgvTeam.Location = new System.Drawing.Point(3, 3);

@@ -162,6 +162,10 @@ namespace rFactorParcer
                         MessageBox.Show("Неверно выбран лог гонки.");
                     else
                     {
+                        // The team cells of this round are summed from this log alone, so loading
+                        // a round again replaces the team points as it does the drivers'.
+                        for (int i = 0; i < SeasondataSet.Tables[1].Rows.Count; i++)
+                            SeasondataSet.Tables[1].Rows[i][Convert.ToInt16(addgp.EventNum_comboBox.Text)] = 0;
                         for (int i = 0; i < raceDataSet.Tables["Driver"].Rows.Count; i++)
                         {
                             int index = -1;
@@ -205,8 +209,6 @@ namespace rFactorParcer
                             if (index != -1)
                             {
                                 // Team points for a round are accumulated driver by driver.
-                                // Reloading a round therefore adds the same points a second time
-                                // unless the round is reset first.
                                 SeasondataSet.Tables[1].Rows[index][Convert.ToInt16(addgp.EventNum_comboBox.Text)] =
                                     (Convert.ToInt16(SeasondataSet.Tables[1].Rows[index][Convert.ToInt16(addgp.EventNum_comboBox.Text)]) + Convert.ToInt16(raceDataSet.Tables["Driver"].Rows[i].ItemArray[raceDataSet.Tables["Driver"].Columns["Points"].Ordinal].ToString())).ToString();
                             }
@@ -263,9 +265,6 @@ namespace rFactorParcer
                 catch
                 {
                     MessageBox.Show("Невозможно открыть файл гран-при.","Ошибка");
-                    // A failed load clears the title even though the tables stay loaded, so
-                    // lookups by SEASON_TITLE no longer find the driver table.
-                    SEASON_TITLE = "";
                 }
             }
         }
