@@ -18,7 +18,7 @@ namespace rFactorParcer.Tests
 
         void Open(string log)
         {
-            Answering(() => Click(form, "OpenButton_Click"), FileName(Get<OpenFileDialog>(form, "OFD"), Log(log)));
+            Answering(() => Click(form, "OpenButton_Click"), FileName(() => Get<OpenFileDialog>(form, "OFD"), Log(log)));
         }
 
         string Report

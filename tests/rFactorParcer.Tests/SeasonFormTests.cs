@@ -66,7 +66,10 @@ namespace rFactorParcer.Tests
             Assert.Equal(new[] { Row("Ivanov", 0, 10, 0, 10), Row("Petrov", 0, 8, 0, 8), Row("Sidorov", 0, 6, 0, 6), Row("Smirnov", 0, 0, 0, 0) }, Drivers);
             Assert.Equal(new[] { Row("Red", 0, 18, 0, 18), Row("Blue", 0, 6, 0, 6) }, Teams);
 
-            Load(Log("race2.xml"), "1");
+            // This log is picked with the "..." button.
+            Answering(() => Click(season, "загрузитьГранприToolStripMenuItem_Click"),
+                Ok<AddGPForm>(d => { Get<Button>(d, "Browsebutton").PerformClick(); d.EventNum_comboBox.SelectedItem = "1"; }),
+                FileName(() => Get<OpenFileDialog>(Opened<AddGPForm>(), "OFD"), Log("race2.xml")));
             Assert.Equal(new[] { Row("Ivanov", 8, 10, 0, 18), Row("Kuznetsov", 10, 0, 0, 10), Row("Petrov", 0, 8, 0, 8),
                 Row("Sidorov", 0, 6, 0, 6), Row("Smirnov", 0, 0, 0, 0) }, Drivers);
             Assert.Equal(new[] { Row("Red", 8, 18, 0, 26), Row("Green", 10, 0, 0, 10), Row("Blue", 0, 6, 0, 6) }, Teams);
@@ -105,11 +108,11 @@ namespace rFactorParcer.Tests
             Create("Кубок", "2");
             Load(Log("race2.xml"), "1");
             string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".sd");
-            Answering(() => Click(season, "сохранитьСезонToolStripMenuItem_Click"), FileName(Get<SaveFileDialog>(season, "sFD"), file));
+            Answering(() => Click(season, "сохранитьСезонToolStripMenuItem_Click"), FileName(() => Get<SaveFileDialog>(season, "sFD"), file));
             Click(season, "закрытьToolStripMenuItem_Click");
             Assert.Empty(Drivers);
 
-            Answering(() => Click(season, "открытьСезонToolStripMenuItem_Click"), FileName(Get<OpenFileDialog>(season, "oFD"), file));
+            Answering(() => Click(season, "открытьСезонToolStripMenuItem_Click"), FileName(() => Get<OpenFileDialog>(season, "oFD"), file));
             Assert.Equal("rFP Сезон 1.02 - Кубок", season.Text);
             Assert.Equal(new[] { Row("Kuznetsov", 10, 0, 10), Row("Ivanov", 8, 0, 8) }, Drivers);
             Assert.Equal(new[] { Row("Green", 10, 0, 10), Row("Red", 8, 0, 8) }, Teams);

@@ -104,12 +104,12 @@ namespace rFactorParcer.Tests
         }
 
         // A file dialog: types the name and presses Open or Save.
-        protected static Action<Form> FileName(FileDialog dialog, string path)
+        protected static Action<Form> FileName(Func<FileDialog> dialog, string path)
         {
             return f =>
             {
-                Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
-                Get<Button>(dialog, "openSaveButton").PerformClick();
+                Get<ComboBox>(dialog(), "fileNameComboBox").Text = path;
+                Get<Button>(dialog(), "openSaveButton").PerformClick();
             };
         }
 
