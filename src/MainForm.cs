@@ -446,6 +446,12 @@ namespace rFactorParcer
 			}
 			catch
 			{
+				//Данные прежнего лога уже сброшены - кнопки граф и таблиц недоступны
+				this.GraphButton.Enabled = false;
+				this.Pos_Button.Enabled = false;
+				this.Gap_button.Enabled = false;
+				this.Resultsbutton.Enabled = false;
+				this.fastlap_button.Enabled = false;
 				MessageBox.Show("Файл не найден или поврежден. Проверьте правильность формата загружаемого файла." ,"Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error );
 			}			
 			finally
@@ -739,6 +745,12 @@ namespace rFactorParcer
 			column1.ColumnName = "Топливо";
 			column1.DefaultValue = "0.000";
 			table_temp.Columns.Add(column1);
+
+			//Время круга в секундах (скрыто) - по нему сортируется таблица
+			column1 = new System.Data.DataColumn();
+			column1.DataType = System.Type.GetType("System.Double");
+			column1.ColumnName = "Секунды";
+			table_temp.Columns.Add(column1);
 			
 			try
 			{
@@ -782,6 +794,7 @@ namespace rFactorParcer
 				//Приведем формат времени круга в таблице к 00,000
 				for(int i=table_temp.Rows.Count-1; i >= 0;i--)
 				{
+					table_temp.Rows[i][6] = System.Convert.ToDouble(table_temp.Rows[i].ItemArray[4].ToString().Replace(".",","));
 					table_temp.Rows[i][4] = this.ConvertToRaceTime(table_temp.Rows[i].ItemArray[4].ToString());
 					//Удалим пилотов, которые не показали времени
 					if(table_temp.Rows[i].ItemArray[4].ToString() == "0,000" || table_temp.Rows[i].ItemArray[4].ToString() == "0")
@@ -797,9 +810,10 @@ namespace rFactorParcer
 				TableResult.Main_dgv.Columns[4].Width=75;
 				TableResult.Main_dgv.Columns[5].Width=60;
 
-				TableResult.Main_dgv.Sort(TableResult.Main_dgv.Columns["Время"],ListSortDirection.Ascending);
+				TableResult.Main_dgv.Sort(TableResult.Main_dgv.Columns["Секунды"],ListSortDirection.Ascending);
 				TableResult.Main_dgv.Update();
 				TableResult.Show();
+				TableResult.Main_dgv.Columns[6].Visible=false;
 			}
 			catch
 			{

@@ -27,7 +27,7 @@ namespace rFactorParcer
         {
             AddNewSeasonForm addnew = new AddNewSeasonForm();
             addnew.ShowDialog(this);
-            if (addnew.DialogResult == DialogResult.OK)
+            if (addnew.DialogResult == DialogResult.OK && short.TryParse(addnew.GPtextBox.Text, out _))
             {
                 SEASON_TITLE = addnew.SeasonTitletextBox.Text;
 
@@ -43,8 +43,8 @@ namespace rFactorParcer
                 dc.Unique = true;
                 driverTable.Columns.Add(dc);
 
-                // The round count comes from the dialog text. Input that is not numeric or is
-                // outside the Int16 range throws here.
+                // The round count comes from the dialog text; a season is created only when it
+                // parses as an Int16.
                 for (int i = 1; i <= Convert.ToInt16(addnew.GPtextBox.Text); i++)
                 {
                     dc = new DataColumn();
@@ -66,6 +66,8 @@ namespace rFactorParcer
                 PrimaryKeyColumnsD[0] = driverTable.Columns["Пилот"];
                 driverTable.PrimaryKey = PrimaryKeyColumnsD;
 
+                // The open season's tables are dropped, so the new ones take indexes 0 and 1.
+                SeasondataSet.Reset();
                 SeasondataSet.Tables.Add(driverTable);
                 // The driver table is named after the season. Other code finds it by that name,
                 // and after a reload the title is read back from table 0.
@@ -148,6 +150,8 @@ namespace rFactorParcer
             if (addgp.DialogResult == DialogResult.OK)
             {
                 DataSet raceDataSet = new DataSet();
+                // Changes made before a failure are rolled back in the catch below.
+                SeasondataSet.AcceptChanges();
                 try
                 {
                     using (XmlReader reader = XmlReader.Create(addgp.racepath_textBox.Text, new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore, XmlResolver = null, IgnoreWhitespace = true }))
@@ -264,6 +268,7 @@ namespace rFactorParcer
                 }
                 catch
                 {
+                    SeasondataSet.RejectChanges();
                     MessageBox.Show("Невозможно открыть файл гран-при.","Ошибка");
                 }
             }
@@ -278,14 +283,25 @@ namespace rFactorParcer
             // The dialog result is not checked; an empty FileName means the user cancelled.
             if (oFD.FileName != "")
             {
-                // A new DataSet replaces the one built by the designer, so the old tables are no
-                // longer reachable from this form.
-                SeasondataSet = new DataSet();
-                dgvPilot.DataSource = null;
-                using (XmlReader reader = XmlReader.Create(oFD.FileName, new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore, XmlResolver = null, IgnoreWhitespace = true }))
+                // The file is read into a new DataSet, which replaces the open season only when
+                // it holds the driver and team tables with their totals.
+                DataSet openedDataSet = new DataSet();
+                try
                 {
-                    SeasondataSet.ReadXml(reader);
+                    using (XmlReader reader = XmlReader.Create(oFD.FileName, new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore, XmlResolver = null, IgnoreWhitespace = true }))
+                    {
+                        openedDataSet.ReadXml(reader);
+                    }
+                    if (openedDataSet.Tables.Count < 2 || openedDataSet.Tables[0].Columns["Итого"] == null || openedDataSet.Tables[1].Columns["Итого"] == null)
+                        throw new XmlException();
                 }
+                catch
+                {
+                    MessageBox.Show("Невозможно открыть файл сезона.", "Ошибка");
+                    return;
+                }
+                SeasondataSet = openedDataSet;
+                dgvPilot.DataSource = null;
                 // Table order in the file decides which table is the driver table and which is the
                 // team table; they must be saved as index 0 and index 1.
                 dgvPilot.DataSource = SeasondataSet.Tables[0];            
@@ -386,7 +402,7 @@ namespace rFactorParcer
                 nullGP.GPNumcomboBox.Items.Add(i.ToString());
             }
             nullGP.ShowDialog();
-            if (nullGP.DialogResult == DialogResult.OK)
+            if (nullGP.DialogResult == DialogResult.OK && nullGP.GPNumcomboBox.Text != "")
             {
                 for (int i = 0; i < SeasondataSet.Tables[0].Rows.Count; i++)
                 {

@@ -59,11 +59,15 @@ namespace rFactorParcer.Tests
             Assert.False(Get<Button>(form, "GraphButton").Enabled);
             Assert.True(Get<Button>(form, "fastlap_button").Enabled);
 
+            // A broken file after a race log leaves nothing for the graph and table buttons.
+            Open("race.xml");
             string broken = Path.GetTempFileName();
             File.WriteAllText(broken, "<notalog><a>1</a></notalog>");
             var shown = new List<string>();
             Answering(() => Call(form, "ParceLog", broken), Message(shown));
             Assert.Equal("Файл не найден или поврежден. Проверьте правильность формата загружаемого файла.", shown.Single());
+            foreach (string button in new[] { "GraphButton", "Pos_Button", "Gap_button", "fastlap_button", "Resultsbutton" })
+                Assert.False(Get<Button>(form, button).Enabled, button);
         }
 
         [Fact]
@@ -120,6 +124,11 @@ namespace rFactorParcer.Tests
                 new[] { "Ivanov", "6`48,100", "6`59,300", "6`52,400", "20`39,800", "0.6" },
                 new[] { "Petrov", "6`49,000", "7`00,000", "6`52,000", "20`41,000", "0.9" } },
                 Rows(Opened<TableResultsForm>().Main_dgv));
+
+            // Laps under and over a minute rank by time.
+            Open("race2.xml");
+            Click(form, "fastlap_button_Click");
+            Assert.Equal(new[] { "Kuznetsov", "Ivanov" }, Rows(Opened<TableResultsForm>().Main_dgv).Select(r => r[0]));
         }
 
         [Fact]

@@ -56,6 +56,19 @@ namespace rFactorParcer.Tests
             Assert.Equal(new[] { "Команда", "Этап 1", "Этап 2", "Этап 3", "Итого" }, teams.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
             Assert.Equal("Team", ((DataTable)teams.DataSource).TableName);
             Assert.Equal("rFP Сезон 1.02 - Кубок", season.Text);
+
+            // A new season while one is open replaces it.
+            Create("Лига", "1");
+            Assert.Equal(new[] { "Пилот", "Этап 1", "Итого" }, grid.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
+            Assert.Equal("Лига", ((DataTable)grid.DataSource).TableName);
+            Assert.Equal(new[] { "Команда", "Этап 1", "Итого" }, teams.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
+            Load(Log("race2.xml"), "1");
+            Assert.Equal(new[] { Row("Kuznetsov", 10, 10), Row("Ivanov", 8, 8) }, Drivers);
+
+            // No round count: the open season stays.
+            Create("Кубок", "");
+            Assert.Equal("rFP Сезон 1.02 - Лига", season.Text);
+            Load(Log("race2.xml"), "1");
         }
 
         [Fact]
@@ -117,6 +130,18 @@ namespace rFactorParcer.Tests
             Assert.Equal(new[] { Row("Kuznetsov", 10, 0, 10), Row("Ivanov", 8, 0, 8) }, Drivers);
             Assert.Equal(new[] { Row("Green", 10, 0, 10), Row("Red", 8, 0, 8) }, Teams);
 
+            // A broken file or one without the two tables is refused and the season stays.
+            string broken = Path.GetTempFileName();
+            var shown = new List<string>();
+            foreach (string text in new[] { "<season><a>1", "<season><a>1</a></season>" })
+            {
+                File.WriteAllText(broken, text);
+                Answering(() => Click(season, "открытьСезонToolStripMenuItem_Click"), FileName(() => Get<OpenFileDialog>(season, "oFD"), broken), Message(shown));
+            }
+            Assert.Equal(new[] { "Невозможно открыть файл сезона.", "Невозможно открыть файл сезона." }, shown);
+            Assert.Equal("rFP Сезон 1.02 - Кубок", season.Text);
+            Assert.Equal(new[] { Row("Kuznetsov", 10, 0, 10), Row("Ivanov", 8, 0, 8) }, Drivers);
+
             Load(Log("race.xml"), "2");
             Assert.Equal(Row("Ivanov", 8, 10, 18), Drivers[0]);
             Assert.Equal(Row("Red", 8, 18, 26), Teams[0]);
@@ -132,6 +157,10 @@ namespace rFactorParcer.Tests
             Assert.Equal(Row("Ivanov", 0, 8, 8), Drivers.Single(r => r[0] == "Ivanov"));
             Assert.Equal(Row("Red", 0, 8, 8), Teams.Single(r => r[0] == "Red"));
             Assert.Equal(Row("Blue", 0, 0, 0), Teams.Single(r => r[0] == "Blue"));
+
+            // OK with no round chosen resets nothing.
+            Answering(() => Click(season, "обнулитьЭтапToolStripMenuItem_Click"), Ok<NullGPForm>(d => { }));
+            Assert.Equal(Row("Ivanov", 0, 8, 8), Drivers.Single(r => r[0] == "Ivanov"));
 
             DataTable drivers = Get<DataSet>(season, "SeasondataSet").Tables[0];
             drivers.Rows.Find("Petrov")["Этап 2"] = 5;

@@ -61,7 +61,7 @@ namespace rFactorParcer.Tests
         protected static string[][] Rows(DataGridView grid)
         {
             return grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow)
-                .Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => c.Value.ToString()).ToArray()).ToArray();
+                .Select(r => r.Cells.Cast<DataGridViewCell>().Where(c => c.OwningColumn.Visible).Select(c => c.Value.ToString()).ToArray()).ToArray();
         }
 
         // Runs the action; each modal window it opens gets the next answer.
