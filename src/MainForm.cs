@@ -219,7 +219,7 @@ namespace rFactorParcer
 			{
 				this.MainDataSet.Clear();
 				this.MainDataSet.Reset();
-                int b, i, j, k, l;
+                int b, i, j, k;
 
 
 				// Считываем XML файл в dataset.
@@ -351,7 +351,6 @@ namespace rFactorParcer
 					this.MainTextBox.Text += Environment.NewLine;
 					try
 					{						
-						MainDataSet.Tables["Driver"].Rows[i].ItemArray[MainDataSet.Tables["Driver"].Columns["Laps"].Ordinal].ToString();
 						this.MainTextBox.Text += "Пройдено кругов: "
 							+ MainDataSet.Tables["Driver"].Rows[i].ItemArray[MainDataSet.Tables["Driver"].Columns["Laps"].Ordinal].ToString();					
 						j=Convert.ToInt16(MainDataSet.Tables["Driver"].Rows[i].ItemArray[MainDataSet.Tables["Driver"].Columns["Laps"].Ordinal].ToString());
@@ -411,8 +410,8 @@ namespace rFactorParcer
 									this.MainTextBox.Text += Environment.NewLine;
 									b=b+1;
 								}
-								WF.Readylabel.Text = "Выполнено: " + Convert.ToInt32(b*100 / MainDataSet.Tables["Lap"].Rows.Count) + "%";
-								WF.PB.Value = Convert.ToInt32(b*100 / MainDataSet.Tables["Lap"].Rows.Count);
+								WF.Readylabel.Text = "Выполнено: " + b*100 / MainDataSet.Tables["Lap"].Rows.Count + "%";
+								WF.PB.Value = b*100 / MainDataSet.Tables["Lap"].Rows.Count;
 								WF.Update();
 								this.Update();
 							}
@@ -514,8 +513,7 @@ namespace rFactorParcer
 							string buffer;
 							buffer = MainDataSet.Tables["Lap"].Rows[j].ItemArray[MainDataSet.Tables["Lap"].Columns["Lap_Text"].Ordinal].ToString();
 							buffer = buffer.Replace(".",",");
-							double temp = Convert.ToDouble(buffer);
-							list.Add(ti,temp);						
+							list.Add(ti,Convert.ToDouble(buffer));						
 						}
 						else
 						{
@@ -794,7 +792,7 @@ namespace rFactorParcer
 				//Приведем формат времени круга в таблице к 00,000
 				for(int i=table_temp.Rows.Count-1; i >= 0;i--)
 				{
-					table_temp.Rows[i][6] = System.Convert.ToDouble(table_temp.Rows[i].ItemArray[4].ToString().Replace(".",","));
+					table_temp.Rows[i]["Секунды"] = System.Convert.ToDouble(table_temp.Rows[i].ItemArray[4].ToString().Replace(".",","));
 					table_temp.Rows[i][4] = this.ConvertToRaceTime(table_temp.Rows[i].ItemArray[4].ToString());
 					//Удалим пилотов, которые не показали времени
 					if(table_temp.Rows[i].ItemArray[4].ToString() == "0,000" || table_temp.Rows[i].ItemArray[4].ToString() == "0")
@@ -813,7 +811,7 @@ namespace rFactorParcer
 				TableResult.Main_dgv.Sort(TableResult.Main_dgv.Columns["Секунды"],ListSortDirection.Ascending);
 				TableResult.Main_dgv.Update();
 				TableResult.Show();
-				TableResult.Main_dgv.Columns[6].Visible=false;
+				TableResult.Main_dgv.Columns["Секунды"].Visible=false;
 			}
 			catch
 			{
